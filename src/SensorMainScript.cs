@@ -1,0 +1,62 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+/// <summary>
+/// Shared signal board. The other sensor components read and write these public fields each frame,
+/// so the result depends on the order in which their Updates run.
+/// </summary>
+public class SensorMainScript : MonoBehaviour
+{
+    public int ANALOG_VALUE;
+    public int TRIMMERVALUE;
+    public int TEMPERATURE_MEASURE;
+    public int ADC_VALUE;
+
+    public bool SO1;
+    public bool SO2;
+    public bool SSC1;
+    public bool SSC2;
+    /// <summary>
+    /// Percentage safety margins computed by the SSC components; the matching _STATUS flags are the
+    /// hysteresis-filtered result.
+    /// </summary>
+    public int SSC1SAFE;
+    public int SSC2SAFE;
+    public bool SSC1SAFE_STATUS;
+    public bool SSC2SAFE_STATUS;
+    public bool DA1;
+    public bool DA2;
+    public bool TA;
+
+    public bool MUX1;
+    public bool MUX2;
+
+    public bool EXT_INPUT;
+    public bool LOGIC_INPUT;
+
+    //LED
+    public bool YellowLED;
+    public bool GreenLED;
+
+    //PINS
+    public bool PIN2;
+    public bool PIN4;
+    /// <summary>
+    /// Packed IO-Link process data word built by SensorOutput1.
+    /// </summary>
+    public int PIN4_IOlink;
+
+
+    public bool IsConnectedToMaster;
+
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
