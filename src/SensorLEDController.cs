@@ -243,18 +243,17 @@ public class SensorLEDController : MonoBehaviour
             {
                 if ((int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 4]==0)
                 {
-                    // Integer arithmetic: the division truncates before conversion to float, so
-                    // the result is usually 0 and the clamp below sets 0.025 s. For example
-                    // TIMER_VALUE 1 in minutes gives 60000/100/1000 = 0.
-                    timer_flash_value = TIMER_VALUE / 100 / 1000;
+                    // A hundredth of the timer's length in seconds, computed in float. For example
+                    // TIMER_VALUE 1 in minutes gives 60000/100/1000 = 0.6, clamped below to 0.1.
+                    timer_flash_value = TIMER_VALUE / 100f / 1000;
                 }
                 else if ((int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 4] == 1)
                 {
-                    timer_flash_value = TIMER_VALUE * 1000 / 100 / 1000;
+                    timer_flash_value = TIMER_VALUE * 1000f / 100 / 1000;
                 }
                 else
                 {
-                    timer_flash_value = TIMER_VALUE * 60 * 1000 / 100 / 1000;
+                    timer_flash_value = TIMER_VALUE * 60f * 1000 / 100 / 1000;
 
                 }
                 // Toggle interval is kept between 0.025 s and 0.1 s so the flashing stays visible.
@@ -298,15 +297,15 @@ public class SensorLEDController : MonoBehaviour
             {
                 if ((int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 4] == 0)
                 {
-                    timer_flash_value = TIMER_VALUE / 100 / 1000;
+                    timer_flash_value = TIMER_VALUE / 100f / 1000;
                 }
                 else if ((int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 4] == 1)
                 {
-                    timer_flash_value = TIMER_VALUE * 1000 / 100 / 1000;
+                    timer_flash_value = TIMER_VALUE * 1000f / 100 / 1000;
                 }
                 else
                 {
-                    timer_flash_value = TIMER_VALUE * 60 * 1000 / 100 / 1000;
+                    timer_flash_value = TIMER_VALUE * 60f * 1000 / 100 / 1000;
 
                 }
                 if (timer_flash_value < 0.025f)

@@ -49,6 +49,20 @@ public class SensorMainScript : MonoBehaviour
 
     public bool IsConnectedToMaster;
 
+    /// <summary>
+    /// Rows of the parameter table (SensorParameterList) that the components name.
+    /// </summary>
+    public enum Name
+    {
+        SSC_SELECT = 58, // teach-in channel: 0 or 1 SSC1, 2 SSC2, 255 both
+        SSC1_SETPOINTS = 60,
+        SSC1_MODE = 61,
+        SSC2_SETPOINTS = 62,
+        SSC2_MODE = 63,
+        TEMPERATURE_LIMITS = 72, // 1 high, 2 low
+        SSC2_SAFE_LIMIT = 73
+    }
+
     void Start()
     {
         

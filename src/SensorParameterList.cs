@@ -19,9 +19,9 @@ public class SensorParameterList : MonoBehaviour // class of sensor parameters
 
     /// <summary>
     /// Defaults are set in Start, so other components reading in their own Start or before this
-    /// runs find null entries.
+    /// runs find null entries. FactoryReset calls it again to restore them.
     /// </summary>
-    void Start()
+    public void Start()
     {
         // default values
         Parameters[12, 0] = 0; //hstrue
