@@ -19,7 +19,7 @@ public class SensorParameterList : MonoBehaviour // class of sensor parameters
 
     /// <summary>
     /// Defaults are set in Start, so other components reading in their own Start or before this
-    /// runs find null entries. FactoryReset calls it again to restore them.
+    /// runs find null entries.
     /// </summary>
     public void Start()
     {
