@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -43,6 +44,10 @@ while ((line = Console.ReadLine()) != null)
         else if (words[0] == "set")
         {
             var target = scene.Find(words[1]) ?? throw new ArgumentException("no object named " + words[1]);
+            if (!target.activeInHierarchy)
+            {
+                throw new ArgumentException(words[1] + " is not shown");
+            }
             var found = target.GetComponents<Component>().Select(c => (component: c, field: c.GetType().GetField(words[2]), property: c.GetType().GetProperty(words[2])))
                 .FirstOrDefault(m => m.field != null || m.property?.CanWrite == true);
             var type = found.field?.FieldType ?? found.property?.PropertyType ?? throw new ArgumentException(words[1] + " has no member " + words[2]);
@@ -62,14 +67,21 @@ while ((line = Console.ReadLine()) != null)
             }
             target.SendMessage(words[1], argument);
         }
+        if (words[0] != "wait" && words[0] != "show")
+        {
+            // The host runs a frame before the user's next action.
+            scene.Run(SensorScene.FrameLength);
+        }
     }
     catch (MissingMethodException)
     {
         Console.WriteLine(words[0] + " has no method " + words[1]);
     }
-    catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+    catch (Exception e)
     {
-        Console.WriteLine(e is IndexOutOfRangeException ? "missing value in: " + line.Trim() : e.Message);
+        // As Unity logs a script's error and goes on, one line is printed and the next action taken.
+        Console.WriteLine(e is IndexOutOfRangeException ? "missing value in: " + line.Trim()
+            : e is TargetInvocationException ? e.InnerException.Message : e.Message);
     }
 }
 

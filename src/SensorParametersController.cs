@@ -16,7 +16,7 @@ public class SensorParametersController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The table also changes outside the menu (factory reset, set point mode rule, teach), so
+        // The table also changes outside the menu (factory reset, set point mode rule), so
         // the open menu shows its current values.
         ParamterSO1.value = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[70, 2];
         ParameterRemote.value = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[68, 0];

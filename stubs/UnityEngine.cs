@@ -56,7 +56,8 @@ namespace UnityEngine
         /// <summary>
         /// Calls the method of that name, private ones included, on every component that has one,
         /// with the value as its argument when it takes one. Without a receiver it throws
-        /// MissingMethodException unless told not to require one.
+        /// MissingMethodException unless told not to require one; a method that takes a value, sent
+        /// none, is refused with an ArgumentException and not called.
         /// </summary>
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
@@ -70,6 +71,10 @@ namespace UnityEngine
                     continue;
                 }
                 var parameters = method.GetParameters();
+                if (parameters.Length == 1 && value == null)
+                {
+                    throw new ArgumentException(methodName + " needs a value");
+                }
                 object argument = value;
                 if (parameters.Length == 1 && value is IConvertible && !parameters[0].ParameterType.IsInstanceOfType(value))
                 {

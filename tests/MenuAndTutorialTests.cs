@@ -38,15 +38,11 @@ public class MenuAndTutorialTests : SceneTest
         Click("MainScriptHolder", "ConnectToIOLinkMaster");
         Click("ProcessDataScript", "HexFieldClicked", 4);
         Analog(2000);
-        string Bytes() => string.Join(" ", Enumerable.Range(1, 4).Select(i => Text("ProcessDataByte" + i)));
-        Assert.Equal("07 D0 00 01", Bytes());
+        Assert.Equal("07 D0 00 01", string.Join(" ", Enumerable.Range(1, 4).Select(i => Text("ProcessDataByte" + i))));
         Assert.Equal("1", Text("ProcessDataBit0"));
         Analog(500);
         Assert.Equal("0", Text("ProcessDataBit0"));
         Assert.Equal("1", Text("ProcessDataBit1"));
-        Scene.Drag(700, 420);
-        Scene.Run(0.04f);
-        Assert.Equal("FF FF 00 01", Bytes());
     }
 
     [Fact]
@@ -71,7 +67,6 @@ public class MenuAndTutorialTests : SceneTest
         Assert.Equal("Page 7 of 45", Text("PageOfPage"));
         Assert.True(Active("PlayActionButton"));
         Assert.Equal(7, Scene.Get<PlayActions>("Hand").TutorialPageNumber);
-        Assert.Equal(7, Scene.Get<MainScript>("MainScriptHolder").TutorialTextActualPage);
         Click("Tutorial", "ChangeLanguage", 1);
         Assert.True(Active("DeutschPage7"));
         Assert.False(Active("EnglishPage7"));

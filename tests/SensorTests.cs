@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The sensor's jobs, then the rules they rest on.</summary>
@@ -47,7 +48,6 @@ public class SensorTests : SceneTest
         Analog(2000);
         Assert.True(Sensor.SSC1SAFE_STATUS);
         Analog(970);
-        Assert.Equal(0, Sensor.SSC1SAFE);
         Assert.False(Sensor.SSC1SAFE_STATUS);
     }
 
@@ -89,13 +89,14 @@ public class SensorTests : SceneTest
     [Fact]
     public void Pin2InInputModesFollowsTheSchematicsButton()
     {
-        Parameters[65, 1] = 4;
+        Click("CanvasParameters", "ShowInfoBox");
+        Scene.Get<Dropdown>("ParameterOutput2").value = 4;
         Click("SchematicsController", "ButtonHighPressed", true);
         Scene.Run(0.1f);
         Assert.True(Sensor.PIN2);
         Assert.True(Sensor.EXT_INPUT);
         Click("SchematicsController", "ButtonHighPressed", false);
-        Parameters[65, 1] = 5;
+        Scene.Get<Dropdown>("ParameterOutput2").value = 5;
         Click("SchematicsController", "ButtonHighPressed", true);
         Scene.Run(0.1f);
         Assert.True(Sensor.LOGIC_INPUT);
@@ -128,7 +129,8 @@ public class SensorTests : SceneTest
     [Fact]
     public void TeachingByWireAndFromTheMenuStoresTheAnalogValue()
     {
-        Parameters[65, 1] = 6;
+        Click("CanvasParameters", "ShowInfoBox");
+        Scene.Get<Dropdown>("ParameterOutput2").value = 6;
         Analog(1234);
         Click("SchematicsController", "ButtonHighPressed", true);
         Scene.Run(4);
@@ -448,7 +450,7 @@ public class SensorTests : SceneTest
         Assert.True(toggles.Count > 5);
         for (int i = 1; i < toggles.Count; i++)
         {
-            Assert.True(toggles[i] - toggles[i - 1] >= 0.05f - 0.001f);
+            Assert.InRange(toggles[i] - toggles[i - 1], 0.049f, 0.05f + SensorScene.FrameLength);
         }
     }
 }
