@@ -84,7 +84,7 @@ public class PlayActions : MonoBehaviour {
 		//move to home position
 		iTween.MoveTo (thisObject, iTween.Hash(
 			"time", 0.1,
-			"delay", DelayTimer,
+			"delay", 0,
 			"onStart", "PushButtons",
 			"onStartParams", "Home"
 		));

@@ -178,7 +178,7 @@ public class SensorSSC1 : MonoBehaviour
 
                 // Guards the divisions below; when the span comes out zero the maximum rating is
                 // returned instead of dividing by zero.
-                if (High_lim_val == Low_lim_val)
+                if (Low_sppt_val == Low_lim_val)
                 {
                     return lowLimit;
                 }
@@ -222,7 +222,7 @@ public class SensorSSC1 : MonoBehaviour
                     return highLimit;
                 }
 
-                if (High_lim_val == Low_lim_val)
+                if (Low_sppt_val == Low_lim_val)
                 {
                     return lowLimit;
                 }

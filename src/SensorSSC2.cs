@@ -148,8 +148,8 @@ public class SensorSSC2 : MonoBehaviour
                 sn_t2 = sp_hyst - ((sp * SSC_Safelimit) / 100);
                 if ((Meas_val > sp_hyst) && (Meas_val < sp))
                     return Min;
-                // Guards the division below when the safe distance and hysteresis are both zero.
-                if (sp == sn_t2)
+                // Guards the divisions below when the safe distance rounds to zero.
+                if (sp_hyst == sn_t2)
                     return Max;
                 if (Meas_val >= sp)
                     pctsafe = ((Meas_val - sp) * 100) / (sp_t2 - sp);
@@ -170,7 +170,7 @@ public class SensorSSC2 : MonoBehaviour
                     return Min;
                 if ((Meas_val < sp2) && (Meas_val > sp2_hyst))
                     return Min;
-                if (sp == sn_t2)
+                if (sp_hyst == sn_t2)
                     return Max;
                 if (Meas_val <= sp_hyst)
                 {

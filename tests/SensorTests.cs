@@ -245,6 +245,24 @@ public class SensorTests : SceneTest
         Assert.Equal(rating, Sensor.SSC2SAFE);
     }
 
+    // A safe limit of 0 leaves no span to scale by, while the 6 % hysteresis does not: outside the
+    // band the rating is the maximum.
+    [Theory]
+    [InlineData(1, 2000)]
+    [InlineData(2, 500)]
+    public void SafeLimit0RatesTheMaximumOutsideTheBand(int mode, int analog)
+    {
+        Parameters[60, 2] = 2000;
+        Parameters[62, 2] = 2000;
+        Parameters[61, 2] = mode;
+        Parameters[63, 2] = mode;
+        Parameters[73, 1] = 0;
+        Parameters[73, 2] = 0;
+        Analog(analog);
+        Assert.Equal(255, Sensor.SSC1SAFE);
+        Assert.Equal(255, Sensor.SSC2SAFE);
+    }
+
     [Fact]
     public void QualityOfRunSwitchesOnAt100AndOffAt80()
     {
