@@ -146,7 +146,7 @@ public class SensorSSC1 : MonoBehaviour
     public int Calculate_Pctsafe(int Meas_val)
     {
         int out_pct = 0;
-        int temp_val = 0;
+        int split_point = 0;
         int High_lim_val = SetPoint1;
         int Low_lim_val = 0;
         int High_sppt_val = 0;
@@ -156,10 +156,8 @@ public class SensorSSC1 : MonoBehaviour
         int Low_sppt_val_2 = 0;
         int Low_sppt_val_3= SetPoint2 - SSC_SP2_hysteresis;
         int SP1_lim = SSC1SafeLimit;
-        int highLimit = 0;
-        // The names are swapped from their roles: highLimit 0 is the floor and lowLimit 255 is the
-        // ceiling of the result.
-        int lowLimit = 255;
+        int Min = 0;
+        int Max = 255;
 
         switch (Mode)
         {
@@ -173,14 +171,14 @@ public class SensorSSC1 : MonoBehaviour
 
                 if (Meas_val > Low_sppt_val && Meas_val < High_lim_val)
                 {
-                    return highLimit;
+                    return Min;
                 }
 
                 // Guards the divisions below; when the span comes out zero the maximum rating is
                 // returned instead of dividing by zero.
                 if (Low_sppt_val == Low_lim_val)
                 {
-                    return lowLimit;
+                    return Max;
                 }
 
                 if (Meas_val >= High_lim_val)
@@ -193,13 +191,13 @@ public class SensorSSC1 : MonoBehaviour
                     out_pct = (Low_sppt_val - Meas_val) * 100 / (Low_sppt_val - Low_lim_val);
                 }
 
-                if (out_pct < highLimit)
+                if (out_pct < Min)
                 {
-                    return highLimit;
+                    return Min;
                 }
-                else if (out_pct > lowLimit)
+                else if (out_pct > Max)
                 {
-                    return lowLimit;
+                    return Max;
                 }
                 else
                 {
@@ -214,29 +212,29 @@ public class SensorSSC1 : MonoBehaviour
 
                 if (Meas_val < High_lim_val && Meas_val >Low_sppt_val)
                 {// first hysterese region
-                    return highLimit;
+                    return Min;
                 }
 
                 if (Meas_val < High_set_val && Meas_val > Low_sppt_val_3)
                 {// second hysterese region 
-                    return highLimit;
+                    return Min;
                 }
 
                 if (Low_sppt_val == Low_lim_val)
                 {
-                    return lowLimit;
+                    return Max;
                 }
 
                 if (Meas_val <= Low_sppt_val)
                 {
                     out_pct = (Low_sppt_val - Meas_val) * 100 / (Low_sppt_val - Low_lim_val);
-                    if (out_pct < highLimit)
+                    if (out_pct < Min)
                     {
-                        return highLimit;
+                        return Min;
                     }
-                    else if (out_pct > lowLimit)
+                    else if (out_pct > Max)
                     {
-                        return lowLimit;
+                        return Max;
                     }
                     else
                     {
@@ -247,13 +245,13 @@ public class SensorSSC1 : MonoBehaviour
                 if (Meas_val >= High_set_val)
                 {
                     out_pct = (Meas_val - High_set_val) * 100 / (High_sppt_val_2 - High_set_val);
-                    if (out_pct < highLimit)
+                    if (out_pct < Min)
                     {
-                        return highLimit;
+                        return Min;
                     }
-                    else if (out_pct > lowLimit)
+                    else if (out_pct > Max)
                     {
-                        return lowLimit;
+                        return Max;
                     }
                     else 
                     {
@@ -263,17 +261,17 @@ public class SensorSSC1 : MonoBehaviour
 
                 // Splits the region between the two set points to pick which threshold the value
                 // is closer to before scaling from that side.
-                temp_val = (Low_sppt_val_3 - High_lim_val) * High_lim_val / (Low_sppt_val_3 + High_lim_val) + High_lim_val;
-                if (Meas_val > temp_val)
+                split_point = (Low_sppt_val_3 - High_lim_val) * High_lim_val / (Low_sppt_val_3 + High_lim_val) + High_lim_val;
+                if (Meas_val > split_point)
                 {
                     out_pct = (Low_sppt_val_3 - Meas_val) * 100 / (Low_sppt_val_3 - Low_sppt_val_2);
-                    if (out_pct < highLimit)
+                    if (out_pct < Min)
                     {
-                        return highLimit;
+                        return Min;
                     }
-                    else if (out_pct > lowLimit)
+                    else if (out_pct > Max)
                     {
-                        return lowLimit;
+                        return Max;
                     }
                     else 
                     {
@@ -283,13 +281,13 @@ public class SensorSSC1 : MonoBehaviour
                 else
                 {
                     out_pct = (Meas_val - High_lim_val) * 100 / (High_sppt_val - High_lim_val);
-                    if (out_pct < highLimit)
+                    if (out_pct < Min)
                     {
-                        return highLimit;
+                        return Min;
                     }
-                    else if (out_pct > lowLimit)
+                    else if (out_pct > Max)
                     {
-                        return lowLimit;
+                        return Max;
                     }
                     else
                     {
@@ -304,14 +302,14 @@ public class SensorSSC1 : MonoBehaviour
 
                 if (Meas_val < High_set_val && Meas_val > High_lim_val)
                 {// switching region
-                    return highLimit;
+                    return Min;
                 }
 
                 // Zero span means SP1 rounds to no margin, so the maximum is returned to avoid
                 // dividing by zero.
                 if (High_lim_val == Low_sppt_val)
                 {
-                    return lowLimit;
+                    return Max;
                 }
 
                 if (Meas_val <= High_lim_val)
@@ -323,13 +321,13 @@ public class SensorSSC1 : MonoBehaviour
                     out_pct = (Meas_val - High_set_val) * 100 / (High_sppt_val_2 - High_set_val);
                 }
 
-                if (out_pct < highLimit)
+                if (out_pct < Min)
                 {
-                    return highLimit;
+                    return Min;
                 }
-                else if (out_pct > lowLimit)
+                else if (out_pct > Max)
                 {
-                    return lowLimit;
+                    return Max;
                 }
                 else 
                 {
@@ -338,6 +336,6 @@ public class SensorSSC1 : MonoBehaviour
         }
 
         // Mode 0 and unknown modes report a rating of 0.
-        return highLimit;
+        return Min;
     }
 }

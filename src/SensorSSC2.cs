@@ -126,7 +126,7 @@ public class SensorSSC2 : MonoBehaviour
     public int Calculate_Pctsafe(int Meas_val)
     {
         int pctsafe = 0;
-		int SSC2almsg_t2 = 0;
+		int split_point = 0;
         int sp = SetPoint1;
         int sp_t2 = 0;
         int sn_t2 = 0;
@@ -192,8 +192,8 @@ public class SensorSSC2 : MonoBehaviour
                 }
                 // Splits the window interior between the two edges; values above this point are
                 // rated against the upper edge, below it against the lower.
-                SSC2almsg_t2 = ((sp2_hyst - sp) * sp) / (sp2_hyst + sp) + sp;
-                if (Meas_val > SSC2almsg_t2)
+                split_point = ((sp2_hyst - sp) * sp) / (sp2_hyst + sp) + sp;
+                if (Meas_val > split_point)
                 {
                     pctsafe = ((sp2_hyst - Meas_val) * 100) / (sp2_hyst - sn2_t2);
                     if (pctsafe < Min)
