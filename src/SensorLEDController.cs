@@ -58,7 +58,6 @@ public class SensorLEDController : MonoBehaviour
         bool E_FLASHING = false;
         bool SAFE = SensorScriptHolder.GetComponent<SensorMainScript>().SSC1SAFE_STATUS;
         bool PIN4 = SensorScriptHolder.GetComponent<SensorMainScript>().PIN4;
-        bool TIMER = TimerRunning;
         int TIMER_VALUE = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 5];
         float Yellow_Led_High_Time=0;
         float Yellow_Led_Total_Time=0;
@@ -239,7 +238,7 @@ public class SensorLEDController : MonoBehaviour
 
             // While the channel 1 timer runs, yellow toggles at a rate from the timer value
             // instead of following PIN4.
-            if (TIMER)
+            if (TimerRunning)
             {
                 if ((int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 4]==0)
                 {
@@ -293,7 +292,7 @@ public class SensorLEDController : MonoBehaviour
         }
         else
         {
-            if (TIMER)
+            if (TimerRunning)
             {
                 if ((int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[64, 4] == 0)
                 {

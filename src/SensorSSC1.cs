@@ -155,7 +155,6 @@ public class SensorSSC1 : MonoBehaviour
         int High_sppt_val_2 = 0;
         int Low_sppt_val_2 = 0;
         int Low_sppt_val_3= SetPoint2 - SSC_SP2_hysteresis;
-        int SP1_lim = SSC1SafeLimit;
         int Min = 0;
         int Max = 255;
 
@@ -165,8 +164,8 @@ public class SensorSSC1 : MonoBehaviour
                 // The reference span is SafeLimit percent of SP1 above SP1 and below the off
                 // point. For example SP1 1000, hysteresis 60, limit 15 gives 1150 and 790, so
                 // measuring 1075 returns 50.
-                High_sppt_val = High_lim_val + High_lim_val * SP1_lim / 100;
-                Low_lim_val = Low_sppt_val - High_lim_val * SP1_lim / 100;
+                High_sppt_val = High_lim_val + High_lim_val * SSC1SafeLimit / 100;
+                Low_lim_val = Low_sppt_val - High_lim_val * SSC1SafeLimit / 100;
 
 
                 if (Meas_val > Low_sppt_val && Meas_val < High_lim_val)
@@ -205,10 +204,10 @@ public class SensorSSC1 : MonoBehaviour
                 }
 
             case 2:
-                High_sppt_val = High_lim_val + High_lim_val * SP1_lim / 100;
-                Low_lim_val = Low_sppt_val - High_lim_val * SP1_lim / 100;
-                Low_sppt_val_2 = Low_sppt_val_3 - High_set_val * SP1_lim / 100;
-                High_sppt_val_2 = High_set_val + High_set_val * SP1_lim / 100;
+                High_sppt_val = High_lim_val + High_lim_val * SSC1SafeLimit / 100;
+                Low_lim_val = Low_sppt_val - High_lim_val * SSC1SafeLimit / 100;
+                Low_sppt_val_2 = Low_sppt_val_3 - High_set_val * SSC1SafeLimit / 100;
+                High_sppt_val_2 = High_set_val + High_set_val * SSC1SafeLimit / 100;
 
                 if (Meas_val < High_lim_val && Meas_val >Low_sppt_val)
                 {// first hysterese region
@@ -297,8 +296,8 @@ public class SensorSSC1 : MonoBehaviour
 
 
             case 3:
-                High_sppt_val_2 = High_set_val + High_set_val * SP1_lim / 100;
-                Low_sppt_val = High_lim_val - High_lim_val * SP1_lim / 100;
+                High_sppt_val_2 = High_set_val + High_set_val * SSC1SafeLimit / 100;
+                Low_sppt_val = High_lim_val - High_lim_val * SSC1SafeLimit / 100;
 
                 if (Meas_val < High_set_val && Meas_val > High_lim_val)
                 {// switching region

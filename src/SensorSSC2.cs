@@ -135,7 +135,6 @@ public class SensorSSC2 : MonoBehaviour
         int sp2_t2 = 0;
         int sn2_t2 = 0;
         int sp2_hyst = SetPoint2 - SSC_SP2_hysteresis;
-        int SSC_Safelimit = SSC2SafeLimit;
         int Min = 0;
         int Max = 255;
 
@@ -144,8 +143,8 @@ public class SensorSSC2 : MonoBehaviour
             case 1:
                 // Safe distance is SSC2SafeLimit percent of the setpoint, e.g. SP 200 at 20% gives
                 // 240 above and hysteresis point minus 40 below.
-                sp_t2 = sp + ((sp * SSC_Safelimit) / 100);
-                sn_t2 = sp_hyst - ((sp * SSC_Safelimit) / 100);
+                sp_t2 = sp + ((sp * SSC2SafeLimit) / 100);
+                sn_t2 = sp_hyst - ((sp * SSC2SafeLimit) / 100);
                 if ((Meas_val > sp_hyst) && (Meas_val < sp))
                     return Min;
                 // Guards the divisions below when the safe distance rounds to zero.
@@ -162,10 +161,10 @@ public class SensorSSC2 : MonoBehaviour
                 return pctsafe;
 
             case 2:
-                sp_t2 = sp + ((sp * SSC_Safelimit) / 100);
-                sn_t2 = sp_hyst - ((sp * SSC_Safelimit) / 100);
-                sn2_t2 = sp2_hyst - ((sp2 * SSC_Safelimit) / 100);
-                sp2_t2 = sp2 + ((sp2 * SSC_Safelimit) / 100); ;
+                sp_t2 = sp + ((sp * SSC2SafeLimit) / 100);
+                sn_t2 = sp_hyst - ((sp * SSC2SafeLimit) / 100);
+                sn2_t2 = sp2_hyst - ((sp2 * SSC2SafeLimit) / 100);
+                sp2_t2 = sp2 + ((sp2 * SSC2SafeLimit) / 100);
                 if ((Meas_val < sp) && (Meas_val > sp_hyst))
                     return Min;
                 if ((Meas_val < sp2) && (Meas_val > sp2_hyst))
@@ -213,8 +212,8 @@ public class SensorSSC2 : MonoBehaviour
             case 3:
                 // Two point mode measures safety from SetPoint1 and SetPoint2 directly, without
                 // hysteresis offsets.
-                sn_t2 = sp - ((sp * SSC_Safelimit) / 100);
-                sp2_t2 = sp2 + ((sp2 * SSC_Safelimit) / 100);
+                sn_t2 = sp - ((sp * SSC2SafeLimit) / 100);
+                sp2_t2 = sp2 + ((sp2 * SSC2SafeLimit) / 100);
                 if ((Meas_val < sp2) && (Meas_val > sp))
                     return Min;
                 // Guards division by zero when the safe limit rounds to zero for SetPoint1; the

@@ -20,7 +20,7 @@ public class ThermometerScript : MonoBehaviour
     void Start()
     {
         // A start value of 0.375 gives 75 - 50 = 25 degrees.
-        UpdateThermometer((float)0.375);
+        UpdateThermometer(0.375f);
     }
 
     public void UpdateThermometer(float Value)
