@@ -150,11 +150,11 @@ public class SensorParameterList : MonoBehaviour // class of sensor parameters
         // SSC1 then uses SP1 and SP2 from row 60.
         if((int)Parameters[68,0]==1 || (int)Parameters[68, 0] == 2)
         {
-            if((int)Parameters[61,2]==2)
+            if((int)Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2]==2)
             {
                 Parameters[68, 0] = 0;
             }
-            if ((int)Parameters[61, 2] ==3)
+            if ((int)Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2] ==3)
             {
                 Parameters[68, 0] = 0;
             }

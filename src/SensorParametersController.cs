@@ -20,7 +20,7 @@ public class SensorParametersController : MonoBehaviour
         // the open menu shows its current values.
         ParamterSO1.value = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[70, 2];
         ParameterRemote.value = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[68, 0];
-        ParameterSSC1Mode.value = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[61, 2];
+        ParameterSSC1Mode.value = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2];
         ParameterOutput2.value = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[65, 1];
     }
 
@@ -47,7 +47,7 @@ public class SensorParametersController : MonoBehaviour
     // SSC1 mode: 1 single point, 2 window, 3 two point
     public void ParameterSSC1ModeChanged(int Value)
     {
-        SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[61, 2] = Value;
+        SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2] = Value;
     }
 
     // output 2 stage mode

@@ -122,13 +122,13 @@ public class SensorSSC1 : MonoBehaviour
         }
         else
         {
-            SetPoint1 = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[60, 1];
+            SetPoint1 = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_SETPOINTS, 1];
         }
 
-        SetPoint2 = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[60, 2];
-        Logic = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[61, 1];
-        Mode = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[61, 2];
-        Hysteresis = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[61, 3];
+        SetPoint2 = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_SETPOINTS, 2];
+        Logic = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 1];
+        Mode = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2];
+        Hysteresis = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 3];
 
         SSC1SafeLimit = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[73, 1];
 
