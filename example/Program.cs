@@ -1,5 +1,5 @@
-// The start: builds the scene, then takes the user's actions from standard input, one a line,
-// until the input ends. See README.md for the commands.
+// The console host: builds the scene, then takes the user's actions from standard input, one a
+// line, until the input ends. See README.md for the commands.
 using System;
 using System.Globalization;
 using System.Linq;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The sensor's jobs, then the rules they rest on.</summary>
+/// <summary>What the sensor does, then the rules it rests on.</summary>
 public class SensorTests : SceneTest
 {
     SensorTeach Teach => Scene.Get<SensorTeach>("SensorScriptHolder");
