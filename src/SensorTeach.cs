@@ -157,25 +157,25 @@ public class SensorTeach : MonoBehaviour
     public void SP1TwoValueTeachTP2()
     {
         int SP1_Calc = 0;
-        int Window_Option = 0;
-        int OW_wide = 0;
+        int Mode = 0;
+        int Hysteresis = 0;
         SP1TP2 = ANALOG_VALUE;
         if ((TeachinSelect == 0) || (TeachinSelect == 1) || (TeachinSelect == 255))
         {
-            Window_Option = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2];
-            OW_wide = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 3];
+            Mode = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2];
+            Hysteresis = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 3];
 
         }
         else
         {
-            Window_Option = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC2_MODE, 2];
-            OW_wide = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC2_MODE, 3];
+            Mode = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC2_MODE, 2];
+            Hysteresis = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC2_MODE, 3];
         }
-        if (Window_Option == 1)
+        if (Mode == 1)
         {
-            // The setpoint is the midpoint of the two points, moved up by half the window-width
+            // The setpoint is the midpoint of the two points, moved up by half the hysteresis
             // percentage of their distance, e.g. 100 and 200 at 20% gives 150 + 10 = 160.
-            SP1_Calc = ((SP1TP2 - SP1TP1) / 2) + SP1TP1 + ((((SP1TP2 - SP1TP1) * OW_wide) / 100) / 2);
+            SP1_Calc = ((SP1TP2 - SP1TP1) / 2) + SP1TP1 + ((((SP1TP2 - SP1TP1) * Hysteresis) / 100) / 2);
         }
         else
         {
@@ -200,22 +200,22 @@ public class SensorTeach : MonoBehaviour
     public void SP2TwoValueTeachTP2()
     {
         int SP2_Calc = 0;
-        int Window_Option = 0;
-        int OW_wide = 0;
+        int Mode = 0;
+        int Hysteresis = 0;
         SP2TP2 = ANALOG_VALUE;
         if ((TeachinSelect == 0) || (TeachinSelect == 1) || (TeachinSelect == 255))
         {
-            Window_Option = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2];
-            OW_wide = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 3];
+            Mode = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 2];
+            Hysteresis = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC1_MODE, 3];
         }
         else
         {
-            Window_Option = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC2_MODE, 2];
-            OW_wide = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC2_MODE, 3];
+            Mode = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC2_MODE, 2];
+            Hysteresis = (int)SensorScriptHolder.GetComponent<SensorParameterList>().Parameters[(int)SensorMainScript.Name.SSC2_MODE, 3];
         }
-        if (Window_Option == 1)
+        if (Mode == 1)
         {
-            SP2_Calc = ((SP2TP2 - SP2TP1) / 2) + SP2TP1 + ((((SP2TP2 - SP2TP1) * OW_wide) / 100) / 2);
+            SP2_Calc = ((SP2TP2 - SP2TP1) / 2) + SP2TP1 + ((((SP2TP2 - SP2TP1) * Hysteresis) / 100) / 2);
         }
         else
         {

@@ -396,7 +396,7 @@ public class SensorTests : SceneTest
     }
 
     [Fact]
-    public void MenuTeachWritesTheSelectedChannelsWithTheWindowOption()
+    public void MenuTeachWritesTheSelectedChannelsWithTheHysteresisOffset()
     {
         void TwoValueTeach()
         {
